@@ -4,6 +4,7 @@ using QuaneRen.Devices.IO;
 using QuaneRen.Devices.Scales.Shtrih.ShtrihV12;
 using QuaneRen.Globals;
 using QuaneRen.Globals.Units;
+using QuaneRen.Globals.Parameters;
 
 namespace QuaneRen.Devices.Scales.Shtrih
 {
@@ -199,7 +200,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
                 {
                     try
                     {
-                        Packet answer = this._scale.SendPacket(new Packet(Command.ReadWeight, System.Text.Encoding.ASCII.GetBytes("0030")));
+                        Packet answer = this._scale.SendPacket(new Packet(Command.GetScaleChanelState, System.Text.Encoding.ASCII.GetBytes("0030")));
 
                         // A reply shorter than 6 bytes, or whose first byte lacks either bit 0x01
                         // or bit 0x10, is skipped without any event.
