@@ -244,7 +244,7 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
                 list.Add(new Parameter((int)ParametersKey.AdminPassword, adminPassword, 4, 4, CultureStrings.AdminPassword));
                 return (Parameter[])list.ToArray(typeof(Parameter));
             }
-            // Only Precision is taken from the incoming list; other keys are ignored.
+            // Precision and AdminPassword are taken from the incoming list; other keys are ignored.
             set
             {
                
@@ -252,6 +252,7 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
                     switch (par.Key)
                     {
                         case ((int)ParametersKey.Precision): precision = par.IntValue; break;
+                        case ((int)ParametersKey.AdminPassword): adminPassword = par.StringValue; break;
                     }
             }
         }
