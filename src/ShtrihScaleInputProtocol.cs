@@ -46,6 +46,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
             this._comPort.DataBits = databits;
             this._comPort.Parity = parity;
             this._comPort.StopBits = stopbits;
+            this._comPort.Handshake = flowControl == FlowControl.Rts ? Handshake.RequestToSend : (flowControl == FlowControl.Xon ? Handshake.XOnXOff : Handshake.None);
             this._comPort.ReadTimeout = 100;
 
             this._comPort.Open();
