@@ -18,7 +18,13 @@ namespace ScaleStandIn
 					args.Length > 3 ? byte.Parse(args[3]) : (byte)4).Run();
 				return 0;
 			}
+			if ((args.Length == 3) && (args[0] == "weigh"))
+			{
+				new WeighingScale(int.Parse(args[1]), int.Parse(args[2])).Run();
+				return 0;
+			}
 			Console.Error.WriteLine("usage: ScaleStandIn.exe label [udp-port] [password] [extended-text-lines]");
+			Console.Error.WriteLine("       ScaleStandIn.exe weigh <tty-number> <grams>");
 			return 2;
 		}
 	}
