@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using QuaneRen.Devices;
+using QuaneRen.Devices.Scales.Shtrih;
 using QuaneRen.Devices.Scales.Shtrih.V1_3;
 using QuaneRen.Globals.Parameters;
 
@@ -19,6 +20,8 @@ namespace ScaleHost
 			{
 				if ((args.Length >= 3) && (args[0] == "label"))
 					return Label(int.Parse(args[1]), args[2], args.Skip(3).ToArray());
+				if ((args.Length >= 2) && (args[0] == "weigh"))
+					return Weigh(int.Parse(args[1]), args.Skip(2));
 			}
 			catch (Exception ex)
 			{
@@ -26,6 +29,7 @@ namespace ScaleHost
 				return 1;
 			}
 			Console.Error.WriteLine("usage: ScaleHost.exe label <udp-port> <file.xml> [clear-all|clear-reports] [key=value ...]");
+			Console.Error.WriteLine("       ScaleHost.exe weigh <tty-number> [key=value ...]");
 			return 2;
 		}
 
@@ -44,6 +48,18 @@ namespace ScaleHost
 			if (rest.Contains("clear-reports"))
 				scale.ClearReports();
 			scale.Close();
+			return 0;
+		}
+
+		static int Weigh(int tty, System.Collections.Generic.IEnumerable<string> settings)
+		{
+			IScaleInput scale = new ShtrihScaleInput();
+			Setup(scale, settings);
+			scale.WeightInputed += (sender, e) => Console.WriteLine("{0} g", e.Weight.Value);
+			scale.Open(new Port(PortType.Tty, tty));
+			for (string line = Console.ReadLine(); !string.IsNullOrEmpty(line); line = Console.ReadLine()) { }
+			scale.Close();
+			Console.WriteLine("closed");
 			return 0;
 		}
 
