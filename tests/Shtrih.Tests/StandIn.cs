@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.IO;
 using System.Text;
 using Xunit;
 
@@ -12,14 +13,17 @@ namespace Shtrih.Tests
 	public class StandIn : IDisposable
 	{
 		readonly Process process;
+		readonly bool endsWithInput;
 		readonly BlockingCollection<string> lines = new BlockingCollection<string>();
 
 		public StandIn(params string[] args)
 		{
+			endsWithInput = args[0] == "weigh";
 			process = Process.Start(new ProcessStartInfo("mono", "ScaleStandIn.exe " + string.Join(" ", args))
 			{
 				WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
 				UseShellExecute = false,
+				RedirectStandardInput = true,
 				RedirectStandardOutput = true,
 				StandardOutputEncoding = Encoding.UTF8
 			});
@@ -27,6 +31,8 @@ namespace Shtrih.Tests
 			process.BeginOutputReadLine();
 			Next(); // its first line says it is ready
 		}
+
+		public TextWriter Input { get { return process.StandardInput; } }
 
 		public string Next()
 		{
@@ -37,8 +43,10 @@ namespace Shtrih.Tests
 
 		public void Dispose()
 		{
-			process.Kill();
-			process.WaitForExit();
+			// The weighing stand-in ends, and ends socat, when its input ends; the label one is killed.
+			process.StandardInput.Close();
+			if (!process.WaitForExit(endsWithInput ? 10000 : 0))
+				process.Kill();
 		}
 	}
 }
