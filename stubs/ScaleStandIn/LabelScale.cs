@@ -59,7 +59,7 @@ namespace ScaleStandIn
 
 		byte Answer(byte command, byte[] data, List<byte> answer)
 		{
-			if ((data.Length > 0) && ((data.Length < 4) || !data.Take(4).SequenceEqual(password)))
+			if ((data.Length > 0) && !data.Take(4).SequenceEqual(password))
 			{
 				Console.WriteLine("command 0x{0:x2} refused: invalid password \"{1}\"", command, Encoding.ASCII.GetString(data, 0, Math.Min(4, data.Length)));
 				return InvalidPassword;
