@@ -81,7 +81,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
             this._comPort.Write(packet.DataForSend, 0, packet.DataForSend.Length);
             
             // проверили ответ
-            if ((this._comPort.BytesToRead <= 0) || (this._comPort.Read(recivedByte, 0, 1) != 1))
+            if (!this.ReadByte(recivedByte))
             {
                 throw new DeviceException(CultureStrings.AnswerNotRecived);
             }
@@ -94,9 +94,9 @@ namespace QuaneRen.Devices.Scales.Shtrih
                 }
                 else
                 {
-                    // Only bytes already buffered are collected. The reply ends at the first
-                    // moment the buffer is empty.
-                    while ((this._comPort.BytesToRead > 0) && (this._comPort.Read(recivedByte, 0, 1) == 1))
+                    // The reply is STX, length, that many bytes, then the checksum; it ends
+                    // early only where no byte comes within ReadTimeout.
+                    while (((recivedBytes.Count < 2) || (recivedBytes.Count < recivedBytes[1] + 3)) && this.ReadByte(recivedByte))
                     {
                         recivedBytes.Add(recivedByte[0]);
                     }
@@ -116,6 +116,15 @@ namespace QuaneRen.Devices.Scales.Shtrih
 
             // The packet is built from the bytes that follow the leading ACK.
             return new Packet(recivedBytes.ToArray());
+        }
+
+        /// <summary>
+        /// Читает байт, ожидая его не дольше ReadTimeout; false, если байт не пришел.
+        /// </summary>
+        private bool ReadByte(byte[] recivedByte)
+        {
+            try { return this._comPort.Read(recivedByte, 0, 1) == 1; }
+            catch (TimeoutException) { return false; }
         }
         #endregion
     }

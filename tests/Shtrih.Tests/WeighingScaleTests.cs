@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using QuaneRen.Devices;
@@ -39,9 +40,9 @@ namespace Shtrih.Tests
 		}
 
 		/// <summary>
-		/// Puts grams on the stand-in and gives what the driver raised from then on. The driver
-		/// reads each answer at its next poll, so once two answers of the new weight are out, the
-		/// older ones are behind it, and two answers more have reached it.
+		/// Puts grams on the stand-in and gives what the driver raised from then on: once two
+		/// answers of the new weight are out, the older ones are behind it, and two answers more
+		/// have reached it.
 		/// </summary>
 		Quantity[] Raised(int grams)
 		{
@@ -118,12 +119,24 @@ namespace Shtrih.Tests
 		[Fact]
 		public void WeightArrivesInGramsAndAnEmptyScaleRaisesNone()
 		{
-			scale.Open(new Port(PortType.Tty, 57));
-			Quantity[] raised = Raised(1500);
-			Assert.NotEmpty(raised);
-			Assert.All(raised, weight => Assert.Equal(1500m, weight.Value));
-			Assert.All(raised, weight => Assert.Equal(Quantity.QuantityTypes.Gram, weight.Type));
-			Assert.Empty(Raised(0));
+			// Each poll waits for its own answer, so a scale that answers makes the driver log nothing.
+			TextWriter error = Console.Error;
+			StringWriter log = new StringWriter();
+			Console.SetError(TextWriter.Synchronized(log));
+			try
+			{
+				scale.Open(new Port(PortType.Tty, 57));
+				Quantity[] raised = Raised(1500);
+				Assert.NotEmpty(raised);
+				Assert.All(raised, weight => Assert.Equal(1500m, weight.Value));
+				Assert.All(raised, weight => Assert.Equal(Quantity.QuantityTypes.Gram, weight.Type));
+				Assert.Empty(Raised(0));
+			}
+			finally
+			{
+				Console.SetError(error);
+			}
+			Assert.DoesNotContain("ShtrihScaleInput", log.ToString());
 		}
 
 		[Fact]
