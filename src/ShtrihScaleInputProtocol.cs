@@ -61,7 +61,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
         /// </summary>
         public void Close()
         {
-            _comPort.Close();
+            if (this._comPort != null) { this._comPort.Close(); }
             this._isOpen = false;
         }
 
