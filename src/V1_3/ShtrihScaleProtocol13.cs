@@ -58,6 +58,10 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
         /// </summary>
         private int timeOut = 10;
         private int repeatCount = 3;
+        /// <summary>
+        /// A receive that timed out on an earlier attempt; the next attempt waits on it again.
+        /// </summary>
+        private IAsyncResult pending;
 
         #region Функции обмена с весами
 
@@ -71,9 +75,15 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
         {
             if (!IsOpen)
                 throw new DeviceException(CultureStrings.DeviceNotOpened);
+            // Datagrams already waiting answer frames that were answered before; they are dropped,
+            // so that this frame gets its own reply.
+            IPEndPoint sender = null;
+            while (udpClient.Available > 0)
+                udpClient.Receive(ref sender);
             // Each attempt resends the whole frame. Only the last attempt throws on timeout;
-            // earlier ones return null and cause a resend. With 3 attempts of 10 s each, a silent
-            // device blocks for about 30 s.
+            // earlier ones return null and cause a resend, whose attempt keeps waiting on the same
+            // receive, so a reply to either frame reaches it. With 3 attempts of 10 s each, a
+            // silent device blocks for about 30 s.
             for (int i = 0; i < repeatCount; i++)
             {
                 udpClient.Send(packet.DataForSend, packet.DataForSend.Length);
@@ -94,7 +104,8 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
 
         private byte[] ReceiveData(bool throwException)
         {
-            IAsyncResult result = udpClient.BeginReceive(null, null);
+            IAsyncResult result = pending ?? udpClient.BeginReceive(null, null);
+            pending = null;
             DateTime startTime = DateTime.Now;
             // Polls for completion without sleeping until a datagram arrives or timeOut seconds
             // pass.
@@ -105,7 +116,10 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
                     if (throwException)
                         throw new DeviceException(CultureStrings.AnswerNotRecived);
                     else
+                    {
+                        pending = result;
                         return null;
+                    }
                 }
                   
             }

@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using QuaneRen.Devices;
 using QuaneRen.Devices.Scales.Shtrih.V1_3;
 using QuaneRen.Globals.Parameters;
@@ -177,6 +180,35 @@ namespace Shtrih.Tests
 			Assert.Equal("reports cleared", standIn.Next());
 			Assert.Equal("status: busy", standIn.Next());
 			Assert.Equal("status: idle", standIn.Next());
+		}
+
+		[Fact]
+		public void AReplyToAResentFrameIsTakenAndAStaleOneDropped()
+		{
+			// A scale that loses the first frame, and answers the first text line only when it is
+			// resent, to both copies: each takes the driver 10 s to resend.
+			using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 21112)))
+			{
+				Task<string> seen = Task.Run(() =>
+				{
+					string commands = "";
+					IPEndPoint driver = null;
+					for (int frame = 1; frame <= 7; frame++)
+					{
+						byte[] request = peer.Receive(ref driver);
+						commands += request[2].ToString("x2") + " ";
+						byte[] reply = request[2] == 0xd2 ? new byte[] { 2, 3, 0xd2, 0, 2 }
+							: request[2] == 0x12 ? new byte[] { 2, 5, 0x12, 0, 0, 0, 0 } : new byte[] { 2, 2, request[2], 0 };
+						for (int copies = (frame == 1) || (frame == 3) ? 0 : frame == 4 ? 2 : 1; copies > 0; copies--)
+							peer.Send(reply, reply.Length, driver);
+					}
+					return commands;
+				});
+				scale.Open(new Port(PortType.LAN, 21112, "127.0.0.1"));
+				scale.WriteDir(Row("SCALEETXT", "ETXTID", 2, "DELFLAG", 1, "ETXTTEXT", ""));
+				scale.ClearAllDirs();
+				Assert.Equal("d2 d2 52 52 52 18 12 ", seen.Result);
+			}
 		}
 
 		[Fact]
