@@ -98,7 +98,8 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
 
         public void Close()
         {
-            scale.Close();
+            if (IsOpened)
+                scale.Close();
         }
 
         public void WriteDir(DataRow record)
