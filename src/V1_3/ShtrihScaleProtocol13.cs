@@ -75,8 +75,8 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
         {
             if (!IsOpen)
                 throw new DeviceException(CultureStrings.DeviceNotOpened);
-            // Datagrams already waiting answer frames that were answered before; they are dropped,
-            // so that this frame gets its own reply.
+            // Datagrams already waiting are late replies to earlier frames; they are dropped, so
+            // that this frame gets its own reply.
             IPEndPoint sender = null;
             while (udpClient.Available > 0)
                 udpClient.Receive(ref sender);
