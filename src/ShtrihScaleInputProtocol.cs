@@ -88,7 +88,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
             else
             {
                 // The first byte must be ACK (0x06). Any other byte counts as a refusal.
-                if (recivedByte[0] != 0x06)
+                if (recivedByte[0] != Symbols.ACK)
                 {
                     throw new DeviceException(CultureStrings.RecivedDenided);
                 }
@@ -109,7 +109,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
                     else
                     {
                         // ACK is returned to the scale only after a non-empty reply.
-                        this._comPort.Write(new byte[] { 0x06 }, 0, 1);
+                        this._comPort.Write(new byte[] { Symbols.ACK }, 0, 1);
                     }
                 }
             }
