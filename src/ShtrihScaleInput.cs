@@ -118,7 +118,7 @@ namespace QuaneRen.Devices.Scales.Shtrih
 			{
 				System.Collections.Generic.List<Parameter> parameters = new System.Collections.Generic.List<Parameter>();
 				parameters.Add(new Parameter((int)SettingsParameter.Baudrate, (int)this._baudrate, new int[] { 1200, 2400, 4800, 9600, 14400, 19200 }, CultureStrings.BaudrateDescription));
-				parameters.Add(new Parameter((int)SettingsParameter.Databits, (int)this._databits, 5, 8, CultureStrings.DatabitsDescription));
+				parameters.Add(new Parameter((int)SettingsParameter.Databits, this._databits, 5, 8, CultureStrings.DatabitsDescription));
 				parameters.Add(new Parameter((int)SettingsParameter.FlowControl, this._flowControl.ToString(), new string[] { FlowControl.None.ToString(), FlowControl.Rts.ToString(), FlowControl.Xon.ToString() }, CultureStrings.FlowControlDescription));
 				parameters.Add(new Parameter((int)SettingsParameter.StopBits, this._stopbits.ToString(), new string[] { StopBits.One.ToString(), StopBits.OnePointFive.ToString(), StopBits.Two.ToString() }, CultureStrings.StopBitsDescription));
 				parameters.Add(new Parameter((int)SettingsParameter.Parity, this._parity.ToString(), new string[] { Parity.Even.ToString(), Parity.Mark.ToString(), Parity.None.ToString(), Parity.Odd.ToString(), Parity.Space.ToString() }, CultureStrings.ParityDescription));

@@ -269,7 +269,7 @@ namespace QuaneRen.Devices.Scales.Shtrih.ShtrihV12
         /// </summary>
         public static byte[] StringToByteArray(string data)
         {
-            return Encoding.GetEncoding(1251).GetBytes(data.ToString());
+            return Encoding.GetEncoding(1251).GetBytes(data);
         }
 
         /// <summary>

@@ -403,14 +403,12 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
 
         private DataTable ReadArticleSales()
         {
-            DataTable table = CreateArticleSalesTable();
-            return table;
+            return CreateArticleSalesTable();
         }
 
         private DataTable ReadOperatorSales()
         {
-            DataTable table = CreateOperatorSalesTable();
-            return table;
+            return CreateOperatorSalesTable();
         }
 
         private DataTable CreateArticleSalesTable()
@@ -513,11 +511,11 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
 
             // The clear command only starts the job; completion is learned by polling the status
             // below.
-            Packet13 result = scale.SendPacket(new Packet13(command, StringToByteArray(adminPassword)));
+            scale.SendPacket(new Packet13(command, StringToByteArray(adminPassword)));
             while (true)
             {
                 //проверяем статус
-                result = scale.SendPacket(new Packet13(Command.GetStatus, new byte[] { }));
+                Packet13 result = scale.SendPacket(new Packet13(Command.GetStatus, new byte[] { }));
 
                 //Получение ошибки
                 if ((result.RecivedData != null) && (result.RecivedData.Length > 2))
