@@ -115,7 +115,7 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
                     WriteExtendedText(record);
                     break;
                 case "SCALEFASTKEYS":
-                    WriteFixedKey(record);
+                    WriteFastKey(record);
                     break;
                 case "SCALEART":
                     
@@ -338,7 +338,7 @@ namespace QuaneRen.Devices.Scales.Shtrih.V1_3
         }
 
 
-        private void WriteFixedKey(DataRow record)
+        private void WriteFastKey(DataRow record)
         {
 
             List<byte> data = new List<byte>();
