@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Shtrih.Tests
 {
-	// L1-L9: ShtrihScale13 as the host drives it, against the stand-in label scale.
+	// ShtrihScale13 as the host drives it, against the stand-in label scale.
 	public class LabelScaleTests : IClassFixture<LabelScaleTests.Scale>, IDisposable
 	{
 		public class Scale : StandIn

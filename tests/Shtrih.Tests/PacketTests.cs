@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Shtrih.Tests
 {
-	// R1: the frame rules both protocols rest on.
+	// The frame rules both protocols rest on.
 	public class PacketTests
 	{
 		[Fact]

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Shtrih.Tests
 {
-	// S1-S4: ShtrihScaleInput as the host drives it, against the stand-in weighing scale on /dev/ttyUSB57.
+	// ShtrihScaleInput as the host drives it, against the stand-in weighing scale on /dev/ttyUSB57.
 	public class WeighingScaleTests : IClassFixture<WeighingScaleTests.Scale>, IDisposable
 	{
 		public class Scale : StandIn
